@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class MainMenuButton : MonoBehaviour {
+
+	/// <summary>
+	/// Loads by scene name, so the name must match a scene in the build settings.
+	/// </summary>
+	public void Restart()
+	{
+		Application.LoadLevel ("MainMenu");
+	}
+}
