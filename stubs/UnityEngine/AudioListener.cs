@@ -1,0 +1,8 @@
+// Stand-in for the Unity engine (see README): the master volume.
+namespace UnityEngine
+{
+    public static class AudioListener
+    {
+        public static float volume = 1;
+    }
+}

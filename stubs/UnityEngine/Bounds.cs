@@ -1,0 +1,17 @@
+// Stand-in for the Unity engine (see README): an axis-aligned box.
+namespace UnityEngine
+{
+    public struct Bounds
+    {
+        public Vector3 center;
+        public Vector3 size;
+
+        public Bounds(Vector3 center, Vector3 size)
+        {
+            this.center = center;
+            this.size = size;
+        }
+
+        public Vector3 extents => size * 0.5f;
+    }
+}
