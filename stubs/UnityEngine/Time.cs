@@ -6,7 +6,8 @@ namespace UnityEngine
     {
         public const float fixedDeltaTime = 0.02f;
 
-        public static float deltaTime { get; internal set; } = fixedDeltaTime;
+        /// <summary>Each frame is one fixed step, in FixedUpdate and Update alike.</summary>
+        public static float deltaTime => fixedDeltaTime;
 
         public static float time { get; internal set; }
     }

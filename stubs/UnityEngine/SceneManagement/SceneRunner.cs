@@ -70,7 +70,6 @@ namespace UnityEngine.SceneManagement
         {
             double now = frame * step;
             Time.time = (float)now;
-            Time.deltaTime = Time.fixedDeltaTime;
             foreach (MonoBehaviour script in Running().Where(s => !s.awoken))
             {
                 script.awoken = true;
@@ -156,11 +155,10 @@ namespace UnityEngine.SceneManagement
             {
                 for (Type declaring = type; found == null && declaring != typeof(MonoBehaviour); declaring = declaring.BaseType)
                 {
-                    MethodInfo[] named = declaring.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                    found = declaring.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
                         .Where(m => m.Name == name && m.GetParameters().Length <= 1)
                         .OrderBy(m => m.GetParameters().Length == (withArgument ? 1 : 0) ? 0 : 1)
-                        .ToArray();
-                    found = named.FirstOrDefault();
+                        .FirstOrDefault();
                 }
                 methods[(type, name, withArgument)] = found;
             }
