@@ -81,9 +81,9 @@ namespace UnityEngine.SceneManagement
                 Call(script, "Start", null);
             }
             Each("FixedUpdate");
-            foreach (GameObject body in objects.Where(o => o.activeInHierarchy && o.GetComponent<Rigidbody>() != null).ToList())
+            foreach (Rigidbody body in objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Rigidbody>()).Where(b => b != null).ToList())
             {
-                body.transform.position += body.GetComponent<Rigidbody>().velocity * Time.fixedDeltaTime;
+                body.transform.position += body.velocity * Time.fixedDeltaTime;
             }
             Each("Update");
             foreach (Coroutine coroutine in coroutines.ToList())
