@@ -89,11 +89,14 @@ public class AIcarTests : SceneTest
         Assert.Equal(1, car.lap);
         Pass(car, "7", "lapadd");
         Assert.Equal(2, car.lap);
+        // Backing over the lap line and crossing it again adds no lap.
+        Pass(car, "lapadd", "lapadd");
+        Assert.Equal(2, car.lap);
 
-        Pass(car, Enumerable.Repeat("lapadd", 8).ToArray());
+        Pass(car, Enumerable.Repeat(new[] { "7", "lapadd" }, 8).SelectMany(pass => pass).ToArray());
         Assert.Equal(50, car.maxSpeed);
         Assert.False(car.cheer.activeSelf);
-        Pass(car, "lapadd", "1");
+        Pass(car, "7", "lapadd", "1");
         Assert.Equal(100, car.distance);
         Assert.Equal(0, car.maxSpeed);
         Assert.True(car.cheer.activeSelf);

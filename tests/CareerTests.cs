@@ -74,7 +74,11 @@ public class CareerTests : SceneTest
         Assert.False(race.canvas.activeSelf);
         Assert.True(race.advert.activeSelf);
         Assert.Matches("^Closing in (29|30).0$", race.adverttimeleft.text);
-        SceneRunner.Run(31);
+        // Only the first frame at distance 102 starts the sequence, so no later one rewrites it.
+        string advert = race.adverttimeleft.text;
+        SceneRunner.Run(1);
+        Assert.Equal(advert, race.adverttimeleft.text);
+        SceneRunner.Run(30);
         Assert.Equal("eurotoprace", Application.loadedLevelName);
         SceneRunner.UsePrefsFile(prefsFile);
         Assert.Equal(3, PlayerPrefs.GetInt("European", 0));

@@ -28,6 +28,10 @@ public class CircuitIdProgression : MonoBehaviour
 	/// Cleared only when a start message coroutine ends, five seconds after it began.
 	/// </summary>
 	public bool showonce = true;
+	/// <summary>
+	/// Set in the first frame with distance 102, so that only that frame starts a finish sequence.
+	/// </summary>
+	bool finished;
 
     public int EuropeanA;
     /// <summary>
@@ -575,8 +579,11 @@ public class CircuitIdProgression : MonoBehaviour
 			StartCoroutine(racestart323());
 		}
 
-		// Finish branches fire only when distance equals exactly 102. For circuits 1 to 10, leader
-		// then decides between the win and loss sequence.
+		// Finish branches fire only in the first frame that distance equals exactly 102. For circuits
+		// 1 to 10, leader then decides between the win and loss sequence.
+		if (finished)
+			return;
+		finished = distance == 102;
 		if (circuitid == 323 && distance == 102)
 		{
 			StartCoroutine(winnertrack323());

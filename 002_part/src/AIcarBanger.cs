@@ -265,10 +265,13 @@ public class AIcarBanger : MonoBehaviour {
         if (collider.tag == "lapadd")
         {
             // Blocks counting laps when the car crosses the lap line again without going round the
-            // track.
+            // track: after a lap counts, checkpoint 7 must set the flag again. After the last lap
+            // it stays set for the cheer at the finish.
             if (complete)
             {
                 lap += 1;
+                if (lap < 11)
+                    complete = false;
             }
         }
 

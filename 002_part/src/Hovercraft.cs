@@ -106,8 +106,7 @@ public class Hovercraft : MonoBehaviour {
 		// Force values use last frame's input; throttle and steering set below take effect next
 		// frame.
 		carPhysicsUpdate ();
-		// Holding both arrows would reverse, but the brake check below always overwrites throttle,
-		// to -0.5 or 1.
+		// Holding both arrows reverses, as the brake does.
 		if (steerright1 && steerleft1) {// if both arrow keys are pressed down at once 
 			throttle = -0.5f;
 		}
@@ -125,8 +124,8 @@ public class Hovercraft : MonoBehaviour {
 		if (brake1) {
 			throttle = -0.5f;
 		}
-		// Full throttle whenever space is up, so the hovercraft never coasts.
-		if (!brake1) {
+		// Full throttle whenever space is up and not both arrows, so the hovercraft never coasts.
+		if (!brake1 && !(steerright1 && steerleft1)) {
 			throttle = 1;
 		}
 	}
