@@ -89,9 +89,9 @@ public class PositionOrderC : MonoBehaviour
 						// behind the tied cars.
 						positionP1 = carlist.Count;
 
-						foreach(CarInfo citect in carlist)
+						foreach(CarInfo car in carlist)
 						{
-								if(citect.Car == player1)
+								if(car.Car == player1)
 								{
 										p1position.text = "Pos : " + positionP1;
 										StartCoroutine(resetback ());
