@@ -48,7 +48,7 @@ public class PositionOrderC : MonoBehaviour
 		p1position.enabled = true;
 		yield return new WaitForSeconds(2);
 		p1position.enabled = false;
-		positionP1 = positionP1 - positionP1 + 1;
+		positionP1 = 1;
 	}
 	// Update is called once per frame
 	public void Update () 

@@ -71,8 +71,7 @@ public class PositionOrderCBangersP1when2player : MonoBehaviour
     }
 
     /// <summary>
-    /// Shows the text for two seconds, then hides it. Afterwards positionP1 is always 1, because x
-    /// -= x - 1 leaves 1 whatever x was.
+    /// Shows the text for two seconds, then hides it and sets positionP1 back to 1.
     /// </summary>
     IEnumerator resetback()
     {
@@ -83,7 +82,7 @@ public class PositionOrderCBangersP1when2player : MonoBehaviour
         // makes it unvisible
         p1position.enabled = false;
         //reset the carcount to be reset when players go to next waypoint
-        positionP1 -= positionP1 - 1;
+        positionP1 = 1;
 
     }
 

@@ -73,7 +73,7 @@ public class PositionOrderCBangersP2when2player : MonoBehaviour
     }
 
     /// <summary>
-    /// Hides the text after two seconds. The subtraction always leaves positionP2 at 1.
+    /// Hides the text after two seconds and sets positionP2 back to 1.
     /// </summary>
     IEnumerator resetback()
     {
@@ -84,7 +84,7 @@ public class PositionOrderCBangersP2when2player : MonoBehaviour
         // makes it unvisible
         p2position.enabled = false;
         //reset the carcount to be reset when players go to next waypoint
-        positionP2 -= positionP2 - 1;
+        positionP2 = 1;
 
     }
 

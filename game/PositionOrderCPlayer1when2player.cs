@@ -68,7 +68,7 @@ public class PositionOrderCPlayer1when2player : MonoBehaviour
         // makes it unvisible
         p1position.enabled = false;
         //reset the carcount to be reset when players go to next waypoint
-        positionP1 -= positionP1 - 1;
+        positionP1 = 1;
 
     }
 

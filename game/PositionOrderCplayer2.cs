@@ -69,7 +69,7 @@ public class PositionOrderCplayer2 : MonoBehaviour
         // makes it unvisible
         p2position.enabled = false;
         //reset the carcount to be reset when players go to next waypoint
-        positionP2 -= positionP2 - 1;
+        positionP2 = 1;
 
     }
 
