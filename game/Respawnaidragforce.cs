@@ -84,7 +84,7 @@ public class Respawnaidragforce : MonoBehaviour
 
         else
         {
-            speed = gameObject.GetComponent<WaypointProgressTracker>().speed; ;
+            speed = gameObject.GetComponent<WaypointProgressTracker>().speed;
         }
     }
 }

@@ -82,7 +82,7 @@ public class RespawnaidragforceBanger : MonoBehaviour
 
         else
         {
-            speed = gameObject.GetComponent<WaypointProgressTrackerBanger>().speed; ;
+            speed = gameObject.GetComponent<WaypointProgressTrackerBanger>().speed;
         }
     }
 }

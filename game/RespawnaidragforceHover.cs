@@ -85,7 +85,7 @@ public class RespawnaidragforceHover : MonoBehaviour
 
         else
         {
-            speed = gameObject.GetComponent<WaypointProgressTrackerHovercraft>().speed; ;
+            speed = gameObject.GetComponent<WaypointProgressTrackerHovercraft>().speed;
         }
     }
 }
