@@ -125,9 +125,8 @@ public class PositionOrderCPlayer1when2player : MonoBehaviour
             //a player is
             foreach (CarInfo car in cars)
             {
-                // Example: if player 1 has the smallest distance of all six, the loop ends on the
-                // last entry with the text "Pos : 1" only when it has the largest distance. Here,
-                // as smallest, it gets 6.
+                // Example: if player 1 has the smallest distance of all six, it is first in the
+                // list and gets 6; with the largest it is last and gets 1.
                 if (car.Car == player1)
                 {
 
